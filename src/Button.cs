@@ -111,7 +111,9 @@ namespace TORDERIA
             base.OnResize(e);
         }
 
-        public int FillDirection { get; set; }
+        public GradientFillDirection FillDirection { get; set; }
+
+        public enum GradientFillDirection { BottomToTop }
 
         public bool DualFill { get; set; }
 

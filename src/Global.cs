@@ -50,7 +50,7 @@ namespace TORDERIA
             return rgn;
         }
 
-        public static string gstrDataFile = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\TORDERIA.dat";
+        public static string gstrDataFile = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "TORDERIA.dat");
     }
 
     public class XXmlDocument : XmlDocument
