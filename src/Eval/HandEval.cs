@@ -530,7 +530,7 @@ namespace TORDERIA.Eval
 						return Value( kHandTypes.kFlush ) | s;	
 					else
 						// straight flush                   
-						return Value( kHandTypes.kStraightFlush ) | s;
+						return Value( kHandTypes.kStraight ^ kHandTypes.kStraightFlush ) ^ ss;
 				default:
 					return 0;
 			}
@@ -751,7 +751,7 @@ namespace TORDERIA.Eval
 					m = (i ^ k_ace_mask)|1;    
 					
 				int lo = 0;
-				for ( int l = 1; l < 9; l++ )
+				for ( int l = 1; l < 14; l++ )
 				{
 					if ( B( m & 0x00000001) )
 					{
@@ -759,12 +759,12 @@ namespace TORDERIA.Eval
 
 						if ( ++nbrOfCards == 5 )
 							{ lo5RanksMask[i] = lo; break; }
-						else if ( nbrOfCards == 3 )
+						else if ( nbrOfCards == 3 && lo < 0x100 )
 							lo3RanksMask[i] = lo;
 					}
 					m >>= 1;
 				}
-				loEvalOrNo8Low[i] = ( nbrOfCards == 5 ? 
+				loEvalOrNo8Low[i] = ( nbrOfCards == 5 && lo < 0x100 ? 
 					lo : k_No8Low );
 			}
 			initted = true;
