@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -191,24 +193,132 @@ namespace TORDERIA.Tests
 		}
 
 		/// <summary>
-		/// Deal or Draw, as the button reads, and the timer's tick that deals the cards.
+		/// Options, then this done in the dialog before the button named close (btnOK or
+		/// btnCancel) closes it.
 		/// </summary>
-		public void DealOrDraw()
+		public void InOptions(Action<OptionsDialog> inDialog, string close)
+		{
+			Timer timer = new Timer();
+			timer.Interval = 100;
+			timer.Tick += delegate
+			{
+				foreach (Form form in Application.OpenForms)
+				{
+					if (form is frmOptions)
+					{
+						timer.Dispose();
+						OptionsDialog dialog = new OptionsDialog((frmOptions) form);
+						inDialog(dialog);
+						Click(dialog.Button(close));
+						return;
+					}
+				}
+			};
+			timer.Start();
+			Click(Button("btnOptions"));
+		}
+
+		/// <summary>
+		/// Deal or Draw, as the button reads, with these cards on top of the deck.
+		/// </summary>
+		public void DealOrDraw(string cards)
 		{
 			Click(Button("btnDeal"));
+			Deck deck = Field<Deck>("mobjDeck");
+			Card[] deckCards = (Card[]) typeof(Deck).GetField("marrCards", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(deck);
+			int next = (int) typeof(Deck).GetField("mintNext", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(deck);
+			CardsTests.Parse(cards).CopyTo(deckCards, next);
 			Tick("timDeal");
 		}
 
 		/// <summary>
-		/// Puts these cards in the hand, face up, as if dealt.
+		/// The timer's tick that deals a double up hand, with the dealer's card and the player's
+		/// four cards put in it.
 		/// </summary>
-		public void SetCards(params Card[] cards)
+		public void DoubleHand(string dealer, string player)
 		{
-			for (int i=0; i<cards.Length; i++)
+			Tick("timDouble");
+			Card[] cards = CardsTests.Parse(dealer + " " + player);
+			cards[0].FaceUp = true;
+			for (int i=0; i<5; i++)
 			{
-				cards[i].FaceUp = true;
 				Card(i + 1).Card = cards[i];
 			}
+		}
+	}
+
+	/// <summary>
+	/// The Options dialog on a data file of its own, or the one that the main window opened.
+	/// </summary>
+	internal class OptionsDialog : FormDriver
+	{
+		public OptionsDialog(Action<XmlDocument> setup) : base(Open(setup))
+		{
+		}
+
+		public OptionsDialog(frmOptions form) : base(form)
+		{
+		}
+
+		private static Form Open(Action<XmlDocument> setup)
+		{
+			Data.UseNewFile();
+			Data.Write(setup);
+			frmOptions form = new frmOptions();
+			form.Show();
+			Application.DoEvents();
+			return form;
+		}
+
+		/// <summary>
+		/// Where a player's row has the part that the hit area table names (SelectPlayerButtons,
+		/// RenamePlayerButtons, DeletePlayerButtons or AddCreditsButtons), as last painted.
+		/// </summary>
+		public Point Where(string table, string player)
+		{
+			Field<Panel>("pnlPlayers").Refresh();
+			foreach (DictionaryEntry de in Field<Hashtable>(table))
+			{
+				if (((XmlElement) de.Key).GetAttribute("Name") == player)
+				{
+					Rectangle rect = (Rectangle) de.Value;
+					return new Point(rect.X + rect.Width / 2, rect.Y + rect.Height / 2);
+				}
+			}
+			throw new ArgumentException(player + " has no place in " + table);
+		}
+
+		public void ClickPlayers(Point where)
+		{
+			MouseDown(Field<Panel>("pnlPlayers"), where.X, where.Y);
+		}
+
+		/// <summary>
+		/// Answers the next message box that has this caption with the button of this text.
+		/// </summary>
+		public static void Answer(string caption, string button)
+		{
+			Timer timer = new Timer();
+			timer.Interval = 100;
+			timer.Tick += delegate
+			{
+				foreach (Form form in Application.OpenForms)
+				{
+					if (form.Text == caption)
+					{
+						timer.Dispose();
+						foreach (Control control in form.Controls)
+						{
+							if (control.Text == button)
+							{
+								((IButtonControl) control).PerformClick();
+							}
+						}
+						return;
+					}
+				}
+			};
+			timer.Start();
 		}
 	}
 }

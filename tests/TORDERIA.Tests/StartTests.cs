@@ -1,4 +1,6 @@
 using System.IO;
+using System.Threading;
+using System.Windows.Forms;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -24,6 +26,36 @@ namespace TORDERIA.Tests
 				}
 				Assert.Equal("100", Data.Player(Data.Read(), "Player 4").GetAttribute("Credits"));
 			}
+		}
+
+		[Fact]
+		public void TheDataFileLivesBesideTheProgram()
+		{
+			typeof(Global).TypeInitializer.Invoke(null, null);
+			Assert.Equal(Path.Combine(Path.GetDirectoryName(typeof(Global).Assembly.Location), "TORDERIA.dat"), Global.gstrDataFile);
+		}
+
+		[Fact]
+		public void ExitEndsTheProgramsMessageLoop()
+		{
+			Data.UseNewFile();
+			Thread program = new Thread(() =>
+			{
+				frmMain form = new frmMain();
+				System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+				timer.Interval = 500;
+				timer.Tick += delegate
+				{
+					timer.Dispose();
+					FormDriver.Click(new FormDriver(form).Button("btnExit"));
+				};
+				timer.Start();
+				Application.Run(form);
+			});
+			program.SetApartmentState(ApartmentState.STA);
+			program.Start();
+			Assert.True(program.Join(20000));
+			Assert.True(File.Exists(Global.gstrDataFile));
 		}
 	}
 }
