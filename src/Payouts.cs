@@ -79,7 +79,7 @@ namespace TORDERIA
 			base.OnMouseDown(e);
 			if (e.X >= NameWidth)
 			{
-				Bet = Math.Min((e.X - NameWidth) / ColumnWidth + 1, 5);
+				Bet = (e.X - NameWidth) / ColumnWidth + 1;
 				if (BetChanged != null)
 				{
 					BetChanged(this, EventArgs.Empty);
