@@ -107,6 +107,11 @@ namespace TORDERIA.Tests
 			Raise(control, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
 		}
 
+		public static void KeyPress(Control control, char key)
+		{
+			Raise(control, "OnKeyPress", new KeyPressEventArgs(key));
+		}
+
 		public void Tick(string timer)
 		{
 			Raise(Field<Timer>(timer), "OnTick", EventArgs.Empty);

@@ -83,7 +83,7 @@ namespace TORDERIA.Tests
 
 				dialog.ClickPlayers(dialog.Where("RenamePlayerButtons", "Player 3"));
 				text.Text = "Bob";
-				text.GetType().GetMethod("OnKeyPress", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(text, new object[] {new KeyPressEventArgs('\r')});
+				FormDriver.KeyPress(text, '\r');
 
 				dialog.ClickPlayers(dialog.Where("RenamePlayerButtons", "Player 4"));
 				text.Text = "Cid";
