@@ -12,6 +12,8 @@ namespace TORDERIA
 
         bool bPressed;
 
+        int iRoundingRadius;
+
         public Button()
         {
             // Set default properties
@@ -38,9 +40,9 @@ namespace TORDERIA
             // The second pressed colour is used whenever bPressed is set, without checking
             // PressedAllowed. bPressed only becomes true when PressedAllowed is set.
             if (DualFill)
-                GradientFill.DualFill(graphics, e.ClipRectangle, Enabled ? (bPressed && PressedAllowed ? PressedBackColor1 : BackColor1) : DisabledBackColor1, Enabled ? (bPressed ? PressedBackColor2 : BackColor2) : DisabledBackColor2, (FillDirection == 0 ? GradientFill.FillDirection.Vertical : GradientFill.FillDirection.Horizontal));
+                GradientFill.DualFill(graphics, rectangle, Enabled ? (bPressed && PressedAllowed ? PressedBackColor1 : BackColor1) : DisabledBackColor1, Enabled ? (bPressed ? PressedBackColor2 : BackColor2) : DisabledBackColor2, (FillDirection == 0 ? GradientFill.FillDirection.Vertical : GradientFill.FillDirection.Horizontal));
             else
-                GradientFill.Fill(graphics, e.ClipRectangle, Enabled ? (bPressed && PressedAllowed ? PressedBackColor1 : BackColor1) : DisabledBackColor1, Enabled ? (bPressed ? PressedBackColor2 : BackColor2) : DisabledBackColor2, (FillDirection == 0 ? GradientFill.FillDirection.Vertical : GradientFill.FillDirection.Horizontal));
+                GradientFill.Fill(graphics, rectangle, Enabled ? (bPressed && PressedAllowed ? PressedBackColor1 : BackColor1) : DisabledBackColor1, Enabled ? (bPressed ? PressedBackColor2 : BackColor2) : DisabledBackColor2, (FillDirection == 0 ? GradientFill.FillDirection.Vertical : GradientFill.FillDirection.Horizontal));
 
             // Draw image (if available)
             if (Image != null)
@@ -52,6 +54,7 @@ namespace TORDERIA
                 // A horizontal inset of 4 px applies at the left or right edge, and the image is
                 // always centred vertically. Pixels matching ImageTransparentColor are skipped.
                 graphics.DrawImage(this.Image, new Rectangle(ImageAlignment == HorizontalAlignment.Left ? 4 : ImageAlignment == HorizontalAlignment.Right ? Width - Image.Width - 4 : (Width - Image.Width) / 2, (Height - Image.Height) / 2, Image.Width, Image.Height), 0, 0, Image.Width, Image.Height, GraphicsUnit.Pixel, attributes);
+                attributes.Dispose();
             }
 
             // Caclulate text horizontal start x
@@ -62,7 +65,9 @@ namespace TORDERIA
             // Measure text size
             SizeF mtextsize = graphics.MeasureString(Text, Font);
             // Draw text
-            graphics.DrawString(Text, Font, new SolidBrush(Enabled ? (bPressed && PressedAllowed ? PressedForeColor : ForeColor) : DisabledForeColor), TextAlignment == HorizontalAlignment.Center ? (Width - mtextsize.Width) / 2f : TextAlignment == HorizontalAlignment.Left ? iTextStartX : (Width - mtextsize.Width) - iTextStartX, (Height - mtextsize.Height) / 2f);
+            SolidBrush brush = new SolidBrush(Enabled ? (bPressed && PressedAllowed ? PressedForeColor : ForeColor) : DisabledForeColor);
+            graphics.DrawString(Text, Font, brush, TextAlignment == HorizontalAlignment.Center ? (Width - mtextsize.Width) / 2f : TextAlignment == HorizontalAlignment.Left ? iTextStartX : (Width - mtextsize.Width) - iTextStartX, (Height - mtextsize.Height) / 2f);
+            brush.Dispose();
 
             // Draw border
             if (Borders != AnchorStyles.None && BorderThickness > 0)
@@ -76,11 +81,11 @@ namespace TORDERIA
                     if (((int)Borders & (int)AnchorStyles.Top) == (int)AnchorStyles.Top)
                         graphics.DrawLine(pen, 0, 0, ClientRectangle.Right, 0);
                     if (((int)Borders & (int)AnchorStyles.Bottom) == (int)AnchorStyles.Bottom)
-                        graphics.DrawLine(pen, 0, ClientRectangle.Bottom, ClientRectangle.Right, ClientRectangle.Bottom);
+                        graphics.DrawLine(pen, 0, ClientRectangle.Bottom - 1, ClientRectangle.Right, ClientRectangle.Bottom - 1);
                     if (((int)Borders & (int)AnchorStyles.Left) == (int)AnchorStyles.Left)
                         graphics.DrawLine(pen, 0, 0, 0, ClientRectangle.Bottom);
-                    // Right is one past the last column, so the right line is pulled in by 1 to
-                    // stay visible.
+                    // Right and Bottom are one past the last column and row, so those lines are
+                    // pulled in by 1 to stay visible.
                     if (((int)Borders & (int)AnchorStyles.Right) == (int)AnchorStyles.Right)
                         graphics.DrawLine(pen, ClientRectangle.Right - 1, 0, ClientRectangle.Right - 1, ClientRectangle.Bottom);
                     pen.Dispose();
@@ -91,6 +96,7 @@ namespace TORDERIA
             e.Graphics.DrawImage(bitmap, 0, 0, this.ClientRectangle, GraphicsUnit.Pixel);
 
             graphics.Dispose();
+            bitmap.Dispose();
         }
 
         #region "Properties"
@@ -98,8 +104,7 @@ namespace TORDERIA
         {
             get
             {
-                // Built lazily from the current size and radius. It is cleared on resize but not
-                // when RoundingRadius changes.
+                // Built lazily from the current size and radius, and cleared when either changes.
                 if (regCache == null) regCache = Global.CreateRoundedRegion(ClientRectangle, RoundingRadius);
                 return regCache;
             }
@@ -135,7 +140,7 @@ namespace TORDERIA
 
         public Color PressedForeColor { get; set; }
 
-        public int RoundingRadius { get; set; }
+        public int RoundingRadius { get { return iRoundingRadius; } set { iRoundingRadius = value; regCache = null; } }
 
         public HorizontalAlignment TextAlignment { get; set; }
 
@@ -173,8 +178,8 @@ namespace TORDERIA
 
         protected override void OnMouseDown(MouseEventArgs e)
         {
-            // Pressing does nothing unless PressedAllowed is set. Base mouse handlers are not
-            // called, so MouseDown and MouseUp subscribers are never raised.
+            // Pressing does nothing unless PressedAllowed is set.
+            base.OnMouseDown(e);
             if (PressedAllowed)
             {
                 bPressed = true;
@@ -184,6 +189,7 @@ namespace TORDERIA
 
         protected override void OnMouseUp(MouseEventArgs e)
         {
+            base.OnMouseUp(e);
             if (PressedAllowed)
             {
                 bPressed = false;

@@ -52,6 +52,7 @@ namespace TORDERIA
 					gfx.DrawString(Card.DisplayRank, Font, new SolidBrush(Card.IsBlack? Color.FromArgb(0, 67, 119) : Color.FromArgb(238, 50, 47)), (ClientRectangle.Width - s.Width) / 2, -4);
 					e.Graphics.DrawImage(bmp, 0,0, ClientRectangle, GraphicsUnit.Pixel);
 					gfx.Dispose();
+					bmp.Dispose();
 				}
 			}
 			else
@@ -80,7 +81,7 @@ namespace TORDERIA
 			{
 				if (regInnerCache == null)
 				{
-					regInnerCache = Global.CreateRoundedRegion(new Rectangle(2, 2, ClientRectangle.Width, ClientRectangle.Height), 15);
+					regInnerCache = Global.CreateRoundedRegion(new Rectangle(2, 2, ClientRectangle.Width - 4, ClientRectangle.Height - 4), 15);
 				}
 				return regInnerCache;
 			}

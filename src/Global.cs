@@ -21,7 +21,10 @@ namespace TORDERIA
 
             int diameter = radius * 2;
             grfx.Clear(Color.Black);
-            grfx.DrawEllipse(new Pen(Color.Red), new Rectangle(rect.X, rect.Y, diameter, diameter));
+            // The scratch bitmap starts at the rectangle's corner, so the circle is drawn at 0, 0.
+            Pen pen = new Pen(Color.Red);
+            grfx.DrawEllipse(pen, new Rectangle(0, 0, diameter, diameter));
+            pen.Dispose();
 
             // Starts from the inner rectangle that no corner touches. A radius of more than half
             // the width or height gives it a negative size.

@@ -606,6 +606,8 @@ namespace TORDERIA
 
 			// Check to see if we are dealing or drawing
 			bool bDeal = ((btnDeal.Tag.ToString() == "DEAL") ? true : false);
+			// Clearing the deal tag blocks card clicks until every card is dealt.
+			btnDeal.Tag = string.Empty;
 
 			// Now deal the cards...
 			for (int i=1; i<=5; i++)
@@ -798,7 +800,6 @@ namespace TORDERIA
 		private void timDouble_Tick(object sender, System.EventArgs e)
 		{
 			timDouble.Enabled = false;
-			btnDeal.Tag = "DOUBLE";
 			btnOptions.Enabled = false;
 			btnDouble.Enabled = false;
 			btnDeal.Enabled = false;
@@ -842,6 +843,8 @@ namespace TORDERIA
 					Thread.Sleep(mdealSpeed);
 				}
 			}
+			// Cards are taken only once all five are dealt.
+			btnDeal.Tag = "DOUBLE";
 		}
 
 		private void btnOptions_Click(object sender, System.EventArgs e)

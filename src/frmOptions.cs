@@ -158,10 +158,9 @@ namespace TORDERIA {
             int intTop = plrMargin;
 
             foreach (XmlElement Player in mxmlData.DocumentElement.SelectNodes("Player")) {
-                // Each row is plrItemHeight (60) pixels tall, stacked from plrMargin down; the
-                // width follows the clip rectangle, so a partial repaint would size rows by the
-                // invalidated region rather than the panel.
-                Rectangle rectItem = new Rectangle(plrMargin, intTop, e.ClipRectangle.Width - (plrMargin * 2), plrItemHeight);
+                // Each row is plrItemHeight (60) pixels tall, stacked from plrMargin down, and as
+                // wide as the panel, whatever part of it is repainted.
+                Rectangle rectItem = new Rectangle(plrMargin, intTop, pnlPlayers.ClientRectangle.Width - (plrMargin * 2), plrItemHeight);
                 Rectangle rectItemContent = new Rectangle(rectItem.X + 1, rectItem.Y + 1, rectItem.Width - 2, rectItem.Height - 2);
 
                 // Icons are laid out right to left: delete at the far right, then rename, then
@@ -216,11 +215,12 @@ namespace TORDERIA {
 
             e.Graphics.DrawImage(memory_image, 0, 0, this.ClientRectangle, GraphicsUnit.Pixel);
             gr_memory.Dispose();
+            memory_image.Dispose();
         }
 
         private void pnlStats_Paint(object sender, PaintEventArgs e) {
-            Rectangle rect = e.ClipRectangle;
-            Bitmap memory_image = new Bitmap(rect.Width, e.ClipRectangle.Height);
+            Rectangle rect = pnlStats.ClientRectangle;
+            Bitmap memory_image = new Bitmap(rect.Width, rect.Height);
             Graphics gr_memory = Graphics.FromImage(memory_image);
             gr_memory.Clear(this.BackColor);
 
@@ -245,7 +245,7 @@ namespace TORDERIA {
                     intTotal += Convert.ToInt32(CurrentPlayer.GetAttribute(Hand.ThisHand.ToString()));
                 }
 
-                int intTop = e.ClipRectangle.Top;
+                int intTop = rect.Top;
 
                 foreach (Hand Hand in marrHands) {
                     Rectangle rectItem = new Rectangle(intMargin, intTop, btnStatsNext.Left - (plrMargin * 2) - intMargin, intItemHeight);
@@ -281,9 +281,9 @@ namespace TORDERIA {
                 gr_memory.DrawString(intTotal.ToString(), plrStatsFont, plrForeColorBrush, rectTotalLabel, sfRight);
 
                 gr_memory.DrawLine(plrBorderPen, rectTotal.X, rectTotal.Y, rectTotal.Right, rectTotal.Y);
-                gr_memory.DrawRectangle(plrBorderPen, rectTotal.X, e.ClipRectangle.Top, rectTotal.Width, rectTotal.Bottom - e.ClipRectangle.Top);
+                gr_memory.DrawRectangle(plrBorderPen, rectTotal.X, rect.Top, rectTotal.Width, rectTotal.Bottom - rect.Top);
             } else { // Other Stats
-                int intTop = e.ClipRectangle.Top;
+                int intTop = rect.Top;
 
                 Rectangle rectCreditsHeader = new Rectangle(intMargin + plrMargin, intTop, btnStatsNext.Left - (plrMargin * 4) - intCountWidth - intMargin, intItemHeight);
                 Rectangle rectCreditsItem = new Rectangle(intMargin, intTop, btnStatsNext.Left - (plrMargin * 2) - intMargin, intItemHeight);
@@ -315,7 +315,7 @@ namespace TORDERIA {
                 string strVar = (Convert.ToInt32(CurrentPlayer.GetAttribute("Credits")) - Convert.ToInt32(CurrentPlayer.GetAttribute("Purchased"))).ToString();
                 gr_memory.DrawString(strVar, plrStatsFont, plrForeColorBrush, rectCredits, sfRight);
 
-                gr_memory.DrawRectangle(plrBorderPen, rectCreditsItem.X, e.ClipRectangle.Top, rectCreditsItem.Width, rectCreditsItem.Bottom - e.ClipRectangle.Top);
+                gr_memory.DrawRectangle(plrBorderPen, rectCreditsItem.X, rect.Top, rectCreditsItem.Width, rectCreditsItem.Bottom - rect.Top);
 
                 intTop += intItemHeight * 2;
                 int intTopDH = intTop;
@@ -371,8 +371,9 @@ namespace TORDERIA {
                 gr_memory.DrawRectangle(plrBorderPen, rectCreditsItem.X, intTopDH, rectCreditsItem.Width, rectCreditsItem.Bottom - intTopDH);
             }
 
-            e.Graphics.DrawImage(memory_image, 0, 0, e.ClipRectangle, GraphicsUnit.Pixel);
+            e.Graphics.DrawImage(memory_image, 0, 0, rect, GraphicsUnit.Pixel);
             gr_memory.Dispose();
+            memory_image.Dispose();
         }
 
         private void pnlPlayers_MouseDown(object sender, MouseEventArgs e) {

@@ -51,6 +51,20 @@ namespace TORDERIA.Tests
 		}
 
 		[Fact]
+		public void ATapWhileTheDoubleHandIsDealtIsIgnored()
+		{
+			using (Game game = AfterAWinOf5())
+			{
+				FormDriver.Click(game.Button("btnDouble"));
+				game.TapWhenDealt(2, 2);
+				game.Tick("timDouble");
+				Assert.False(game.Card(2).Card.FaceUp);
+				Assert.Equal("DOUBLE", game.Button("btnDeal").Tag);
+				Assert.Equal(95, game.Credits);
+			}
+		}
+
+		[Fact]
 		public void ATieKeepsTheStakeAndNoCollectsIt()
 		{
 			using (Game game = AfterAWinOf5())

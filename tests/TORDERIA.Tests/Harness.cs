@@ -112,6 +112,15 @@ namespace TORDERIA.Tests
 			Raise(control, "OnKeyPress", new KeyPressEventArgs(key));
 		}
 
+		/// <summary>
+		/// Paints the part clip of the control into graphics, as a repaint of that part does.
+		/// </summary>
+		public static void Paint(Control control, Graphics graphics, Rectangle clip)
+		{
+			graphics.SetClip(clip);
+			Raise(control, "OnPaint", new PaintEventArgs(graphics, clip));
+		}
+
 		public void Tick(string timer)
 		{
 			Raise(Field<Timer>(timer), "OnTick", EventArgs.Empty);
@@ -234,6 +243,23 @@ namespace TORDERIA.Tests
 			int next = (int) typeof(Deck).GetField("mintNext", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(deck);
 			CardsTests.Parse(cards).CopyTo(deckCards, next);
 			Tick("timDeal");
+		}
+
+		/// <summary>
+		/// Taps card tap once, inside the deal, when card dealt has its card and the next has none.
+		/// </summary>
+		public void TapWhenDealt(int dealt, int tap)
+		{
+			InvalidateEventHandler tapOnce = null;
+			tapOnce = delegate
+			{
+				if (Card(dealt).Card != null && Card(dealt + 1).Card == null)
+				{
+					Card(dealt).Invalidated -= tapOnce;
+					MouseDown(Card(tap), 10, 10);
+				}
+			};
+			Card(dealt).Invalidated += tapOnce;
 		}
 
 		/// <summary>

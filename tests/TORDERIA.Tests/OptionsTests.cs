@@ -160,6 +160,41 @@ namespace TORDERIA.Tests
 		}
 
 		[Fact]
+		public void APartialRepaintLaysOutAndDrawsThePanelsAsAWholeOne()
+		{
+			using (OptionsDialog dialog = new OptionsDialog(Data.Quick))
+			{
+				Point delete = dialog.Where("DeletePlayerButtons", "Player 1");
+				Panel players = dialog.Field<Panel>("pnlPlayers");
+				using (Bitmap bitmap = new Bitmap(players.Width, players.Height))
+				using (Graphics graphics = Graphics.FromImage(bitmap))
+				{
+					FormDriver.Paint(players, graphics, new Rectangle(100, 100, 50, 50));
+				}
+				Assert.Equal(delete, dialog.Where("DeletePlayerButtons", "Player 1"));
+
+				Panel stats = dialog.Field<Panel>("pnlStats");
+				Rectangle part = new Rectangle(0, stats.Height / 4, stats.Width, stats.Height / 2);
+				using (Bitmap whole = new Bitmap(stats.Width, stats.Height))
+				using (Bitmap repainted = new Bitmap(stats.Width, stats.Height))
+				using (Graphics graphics = Graphics.FromImage(whole))
+				using (Graphics graphicsPart = Graphics.FromImage(repainted))
+				{
+					FormDriver.Paint(stats, graphics, stats.ClientRectangle);
+					graphicsPart.Clear(Color.Magenta);
+					FormDriver.Paint(stats, graphicsPart, part);
+					for (int y=part.Top; y<part.Bottom; y++)
+					{
+						for (int x=0; x<part.Width; x++)
+						{
+							Assert.Equal(whole.GetPixel(x, y), repainted.GetPixel(x, y));
+						}
+					}
+				}
+			}
+		}
+
+		[Fact]
 		public void AboutShowsTheAssemblyVersion()
 		{
 			using (OptionsDialog dialog = new OptionsDialog(Data.Quick))

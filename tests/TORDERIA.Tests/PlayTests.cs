@@ -68,6 +68,20 @@ namespace TORDERIA.Tests
 		}
 
 		[Fact]
+		public void ATapOnACardNotYetDrawnIsIgnored()
+		{
+			using (Game game = new Game(Data.Quick))
+			{
+				game.DealOrDraw("2c 5d 8h Js Kc");
+				game.TapWhenDealt(3, 4);
+				game.DealOrDraw("3c 6d 9h Qs 4d");
+				Assert.False(game.Hold(4).Visible);
+				Assert.Equal("Q", game.Card(4).Card.DisplayRank);
+				Assert.Equal("Deal", game.Button("btnDeal").Text);
+			}
+		}
+
+		[Fact]
 		public void DrawKeepsTheHeldCardsPaysTheHandAndCountsItInTheDataFile()
 		{
 			using (Game game = new Game(Data.Quick))
