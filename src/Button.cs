@@ -40,39 +40,36 @@ namespace TORDERIA
             // The second pressed colour is used whenever bPressed is set, without checking
             // PressedAllowed. bPressed only becomes true when PressedAllowed is set.
             if (DualFill)
-                GradientFill.DualFill(graphics, rectangle, Enabled ? (bPressed && PressedAllowed ? PressedBackColor1 : BackColor1) : DisabledBackColor1, Enabled ? (bPressed ? PressedBackColor2 : BackColor2) : DisabledBackColor2, (FillDirection == 0 ? GradientFill.FillDirection.Vertical : GradientFill.FillDirection.Horizontal));
+                GradientFill.DualFill(graphics, rectangle, Enabled ? (bPressed && PressedAllowed ? PressedBackColor1 : BackColor1) : DisabledBackColor1, Enabled ? (bPressed ? PressedBackColor2 : BackColor2) : DisabledBackColor2, (FillDirection == GradientFillDirection.BottomToTop ? GradientFill.FillDirection.Vertical : GradientFill.FillDirection.Horizontal));
             else
-                GradientFill.Fill(graphics, rectangle, Enabled ? (bPressed && PressedAllowed ? PressedBackColor1 : BackColor1) : DisabledBackColor1, Enabled ? (bPressed ? PressedBackColor2 : BackColor2) : DisabledBackColor2, (FillDirection == 0 ? GradientFill.FillDirection.Vertical : GradientFill.FillDirection.Horizontal));
+                GradientFill.Fill(graphics, rectangle, Enabled ? (bPressed && PressedAllowed ? PressedBackColor1 : BackColor1) : DisabledBackColor1, Enabled ? (bPressed ? PressedBackColor2 : BackColor2) : DisabledBackColor2, (FillDirection == GradientFillDirection.BottomToTop ? GradientFill.FillDirection.Vertical : GradientFill.FillDirection.Horizontal));
 
             // Draw image (if available)
             if (Image != null)
             {
-                ImageAttributes attributes = null;
-                Color transparent = ImageTransparentColor;
-                attributes = new System.Drawing.Imaging.ImageAttributes();
-                attributes.SetColorKey(transparent, transparent);
+                ImageAttributes attributes = new ImageAttributes();
+                attributes.SetColorKey(ImageTransparentColor, ImageTransparentColor);
                 // A horizontal inset of 4 px applies at the left or right edge, and the image is
                 // always centred vertically. Pixels matching ImageTransparentColor are skipped.
                 graphics.DrawImage(this.Image, new Rectangle(ImageAlignment == HorizontalAlignment.Left ? 4 : ImageAlignment == HorizontalAlignment.Right ? Width - Image.Width - 4 : (Width - Image.Width) / 2, (Height - Image.Height) / 2, Image.Width, Image.Height), 0, 0, Image.Width, Image.Height, GraphicsUnit.Pixel, attributes);
                 attributes.Dispose();
             }
 
-            // Caclulate text horizontal start x
+            // Calculate text horizontal start x
             int iTextStartX = 4;
             // Left or right text starts after the image plus another 4 px gap. For a 16 px image
             // the offset is 4 + 16 + 4 = 24.
             if (Image != null) iTextStartX += Image.Width + 4;
             // Measure text size
-            SizeF mtextsize = graphics.MeasureString(Text, Font);
+            SizeF textSize = graphics.MeasureString(Text, Font);
             // Draw text
             SolidBrush brush = new SolidBrush(Enabled ? (bPressed && PressedAllowed ? PressedForeColor : ForeColor) : DisabledForeColor);
-            graphics.DrawString(Text, Font, brush, TextAlignment == HorizontalAlignment.Center ? (Width - mtextsize.Width) / 2f : TextAlignment == HorizontalAlignment.Left ? iTextStartX : (Width - mtextsize.Width) - iTextStartX, (Height - mtextsize.Height) / 2f);
+            graphics.DrawString(Text, Font, brush, TextAlignment == HorizontalAlignment.Center ? (Width - textSize.Width) / 2f : TextAlignment == HorizontalAlignment.Left ? iTextStartX : (Width - textSize.Width) - iTextStartX, (Height - textSize.Height) / 2f);
             brush.Dispose();
 
             // Draw border
             if (Borders != AnchorStyles.None && BorderThickness > 0)
             {
-                Color BorderColor = this.BorderColor;
                 if (BorderColor != Color.Transparent)
                 {
                     Pen pen = new Pen(BorderColor);
