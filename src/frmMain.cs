@@ -100,8 +100,8 @@ namespace TORDERIA
 
 				// Attempt to load the various sounds...
 				Assembly objAssembly = Assembly.GetExecutingAssembly();
-				marrSounds[(int) TORDERIA.frmMain.Sounds.Flop] = objAssembly.GetManifestResourceStream(string.Format("{0}.Sounds.Flop.wav", objAssembly.GetName().Name));
-				marrSounds[(int) TORDERIA.frmMain.Sounds.Win] = objAssembly.GetManifestResourceStream(string.Format("{0}.Sounds.Win.wav", objAssembly.GetName().Name));
+				marrSounds[(int) Sounds.Flop] = objAssembly.GetManifestResourceStream(string.Format("{0}.Sounds.Flop.wav", objAssembly.GetName().Name));
+				marrSounds[(int) Sounds.Win] = objAssembly.GetManifestResourceStream(string.Format("{0}.Sounds.Win.wav", objAssembly.GetName().Name));
 
 				// Create a HashTable for the card buttons...
 				marrCardButtons.Add("1", btnCard1);
@@ -122,7 +122,7 @@ namespace TORDERIA
 				mobjDeck = new Deck();
 
 				// Create a temporary arraylist to hold our five cards...
-				ArrayList marrCards = new ArrayList();
+				ArrayList arrCards = new ArrayList();
 
 				// Setup the card and hold buttons...
 				for (int i=1; i<=5; i++)
@@ -132,11 +132,11 @@ namespace TORDERIA
 					// The startup hand is dealt face down and only fills the card slots. Its
 					// evaluation result is discarded.
 					objTheCard.FaceUp = false;
-					marrCards.Add(objTheCard);
+					arrCards.Add(objTheCard);
 					objCard.Card = objTheCard;
 				}
 
-				mobjDeck.EvaluateHand((Card[]) marrCards.ToArray(typeof (Card)));
+				mobjDeck.EvaluateHand((Card[]) arrCards.ToArray(typeof (Card)));
 
 				// Close the splash screen
 				Controls.Remove(splashDisplay);
@@ -602,10 +602,10 @@ namespace TORDERIA
 			timDeal.Enabled = false;
 
 			// Array to hold our card objects...
-			ArrayList marrCards = new ArrayList();
+			ArrayList arrCards = new ArrayList();
 
 			// Check to see if we are dealing or drawing
-			bool bDeal = ((btnDeal.Tag.ToString() == "DEAL") ? true : false);
+			bool bDeal = (btnDeal.Tag.ToString() == "DEAL");
 			// Clearing the deal tag blocks card clicks until every card is dealt.
 			btnDeal.Tag = string.Empty;
 
@@ -617,13 +617,13 @@ namespace TORDERIA
 				// If we are drawing and this card is being held, don't touch it!
 				if (((Button) marrHoldButtons[i.ToString()]).Visible)
 				{
-					marrCards.Add(objCard.Card);
+					arrCards.Add(objCard.Card);
 				}
 				// Otherwise, deal away...
 				else
 				{
 					Card objNewCard = mobjDeck.Deal();
-					marrCards.Add(objNewCard);
+					arrCards.Add(objNewCard);
 					objCard.Card = objNewCard;
 					// DoEvents repaints each card before the sleep, so cards appear one at a time.
 					// It also pumps input while the deal runs, which is why the buttons are
@@ -638,14 +638,14 @@ namespace TORDERIA
 			}
 
 			// Evaluate the hand...
-			lstPayouts.Hand = mobjDeck.EvaluateHand((Card[]) marrCards.ToArray(typeof (Card)));
+			lstPayouts.Hand = mobjDeck.EvaluateHand((Card[]) arrCards.ToArray(typeof (Card)));
 			if (mPlaySounds)
 			{
 				// The sound plays on the first deal only, when the dealt five cards already make a
 				// paying hand.
 				if (bDeal && lstPayouts.Hand != Cards.Hands.NoHand)
 				{
-					SoundPlayer player = new SoundPlayer(marrSounds[(int) TORDERIA.frmMain.Sounds.Flop]);
+					SoundPlayer player = new SoundPlayer(marrSounds[(int) Sounds.Flop]);
 					player.Stream.Position = 0;
 					player.PlaySync();
 					player.Dispose();
@@ -734,7 +734,6 @@ namespace TORDERIA
 					}
 					else
 					{
-						strTie = string.Empty;
 						// A tie keeps the stake unchanged. Only a strictly higher card doubles it,
 						// so 40 becomes 80.
 						mintPayout *= 2;
@@ -965,7 +964,7 @@ namespace TORDERIA
 				{
 					lblPayout.Text = "Win:";
 					lblPayout.Visible = true;
-					SoundPlayer player = new SoundPlayer(marrSounds[(int) TORDERIA.frmMain.Sounds.Win]);
+					SoundPlayer player = new SoundPlayer(marrSounds[(int) Sounds.Win]);
 					player.Stream.Position = 0;
 					if (mPlaySounds)
 					{
