@@ -92,8 +92,7 @@ namespace TORDERIA.Eval
 		{
 			return (int)a << kValueShift;
 		}
-		public bool B(int i) {if (i == 0) return false; return true;}
-		public int with(int i){return i;}
+		public bool NonZero(int i) {if (i == 0) return false; return true;}
 		/// <summary>
 		/// N is the card count. Returns a flush or straight flush, else a straight, else -1; i and
 		/// j are scratch.
@@ -107,10 +106,10 @@ namespace TORDERIA.Eval
 			// too few, so only this suit can flush.
 			if ( (j += nbrOfRanks[c]) > N - 5 )
 			{
-				if ( B( nbrOfRanksGE5[c] ) )
+				if ( NonZero( nbrOfRanksGE5[c] ) )
 				{
 					i = straightValue[c];
-					if ( ! B( i ) )
+					if ( ! NonZero( i ) )
 					{
 						result = Value( kHandTypes.kFlush ) | hi5RanksMask[c];
 					}
@@ -125,10 +124,10 @@ namespace TORDERIA.Eval
 			else
 				if ( (j += nbrOfRanks[d]) > N - 5 )
 				{
-					if ( B( nbrOfRanksGE5[d] ) )
+					if ( NonZero( nbrOfRanksGE5[d] ) )
 					{
 						i = straightValue[d];
-						if ( ! B( i ) )
+						if ( ! NonZero( i ) )
 						{
 							result = Value( kHandTypes.kFlush ) | hi5RanksMask[d];
 						}
@@ -141,10 +140,10 @@ namespace TORDERIA.Eval
 				else
 					if ( (j += nbrOfRanks[h]) > N - 5 )
 					{
-						if ( B( nbrOfRanksGE5[h] ) )
+						if ( NonZero( nbrOfRanksGE5[h] ) )
 						{
 							i = straightValue[h];
-							if ( ! B( i ) )
+							if ( ! NonZero( i ) )
 							{
 								result = Value( kHandTypes.kFlush ) | hi5RanksMask[h];
 							}
@@ -158,7 +157,7 @@ namespace TORDERIA.Eval
 					{
 						// Clubs through hearts held at most N-5 cards, so spades holds five or
 						// more and needs no check.
-						if ( ! B( i = straightValue[s] ) )
+						if ( ! NonZero( i = straightValue[s] ) )
 						{
 							return Value( kHandTypes.kFlush ) | hi5RanksMask[s];
 						}
@@ -186,14 +185,14 @@ namespace TORDERIA.Eval
 			int s, ss, j;
 			int c = hand[0], d = hand[1], h = hand[2], sp = hand[3];
  
-			ss = (int) 0;
-			j = (int) 0;
+			ss = 0;
+			j = 0;
  
 			switch( nbrOfRanks[ s = (c | d | h | sp) ] )
 			{
 				case 2: // 1 1 1 4 : quads
 					ss = c & d & h & sp;
-					return Value( kHandTypes.kFourOfAKind ) | hiBotRank[ss] | with( ss ^ s );
+					return Value( kHandTypes.kFourOfAKind ) | hiBotRank[ss] | ( ss ^ s );
 				case 3:
 					// Three odd-count ranks means trips, trips and a single; the scan finds the
 					// two suits sharing both trips.
@@ -208,15 +207,15 @@ namespace TORDERIA.Eval
 							ss = h & sp;
 						}
 						// 1 1 1 1 1 1 1 -> AAABBCD : fullhouse
-						return Value( kHandTypes.kFullHouse ) | hiBotRank[ss] | with( ss ^ hiRankMask[ss] );
+						return Value( kHandTypes.kFullHouse ) | hiBotRank[ss] | ( ss ^ hiRankMask[ss] );
 					}
 					// Otherwise the shape is 4-2-1 or 3-2-2; a rank in all suits means quads,
 					// kicked by the best other rank.
-					if ( B( j = c & d & h & sp ) )
+					if ( NonZero( j = c & d & h & sp ) )
 						// 1 2 4
-						return Value( kHandTypes.kFourOfAKind ) | hiBotRank[j] | with( hiRankMask[s ^ j] );
+						return Value( kHandTypes.kFourOfAKind ) | hiBotRank[j] | hiRankMask[s ^ j];
 					else // 1 3 3
-						return Value( kHandTypes.kFullHouse ) | hiBotRank[ss] | with( hiRankMask[s ^ ss] );
+						return Value( kHandTypes.kFullHouse ) | hiBotRank[ss] | hiRankMask[s ^ ss];
 				case 4:
 					// 1 4 2
 					ss = c ^ d ^ h ^ sp;
@@ -230,21 +229,21 @@ namespace TORDERIA.Eval
 						return (hiTopRank[sp] | hiBotRank[j] | hiRankMask[ hiRankMask[j] ^ j | ss ]);
 					}
 					else // 2 1 1 3    
-						if ( B( j = c & d & h & sp ) )
+						if ( NonZero( j = c & d & h & sp ) )
 						// 2 2 1 2
-						return Value( kHandTypes.kFourOfAKind ) | hiBotRank[j] | with( hiRankMask[ss] );
+						return Value( kHandTypes.kFourOfAKind ) | hiBotRank[j] | hiRankMask[ss];
 					else
 					{
 						// ss becomes the one even-count rank, the pair; the trips rank sits in
 						// c&d, else in h&sp.
 						ss ^= s;
 						// 2 2 1 1 2
-						if ( ! B( j = c & d & ~ss ) )
+						if ( ! NonZero( j = c & d & ~ss ) )
 							// 2 1 2 1 2
 							j = h & sp & ~ss;
 						// 2 1 1 2 2
 						// 2 1 1 2 1 1
-						return Value( kHandTypes.kFullHouse ) | hiBotRank[j] | with( ss );
+						return Value( kHandTypes.kFullHouse ) | hiBotRank[j] | ss;
 					}
 				case 5:
 					if ( -1 != ( ss = mStraightAndOrFlush( ref ss, ref j, ref sp, s, 7, c, d, h ) ) )
@@ -253,20 +252,20 @@ namespace TORDERIA.Eval
 					// Under five odd-count ranks means two pairs rather than trips with four
 					// singles.
 					ss = c ^ d ^ h ^ sp;
-					if ( ! B( nbrOfRanksGE5[ss] ) )
+					if ( ! NonZero( nbrOfRanksGE5[ss] ) )
 					{
 						j = ss ^ s;
-						return hiTopRank[j] | hiBotRank[ hiRankMask[j] ^ j ] | with( hiRankMask[ss] );
+						return hiTopRank[j] | hiBotRank[ hiRankMask[j] ^ j ] | hiRankMask[ss];
 					}
 					else
 					{
-						if ( ! B( j = c & d ) )
+						if ( ! NonZero( j = c & d ) )
 						{
 							j = h & sp;
 						}
 						// 2 1 1 1 1 1 1 
 						return Value( kHandTypes.kThreeOfAKind ) | 
-							hiBotRank[j] | with( hi2RanksMask[ss ^ j] );
+							hiBotRank[j] | hi2RanksMask[ss ^ j];
 					}
 				case 6:
 					if ( -1 != ( ss = mStraightAndOrFlush( ref ss, ref j, ref sp, s, 7, c, d, h ) ) )
@@ -288,7 +287,7 @@ namespace TORDERIA.Eval
 		/// </summary>
 		public int m_RepositionAce(int mask)
 		{
-			if ( B( mask & k_ace_mask ) ) // ace
+			if ( NonZero( mask & k_ace_mask ) ) // ace
 				return mask ^ (k_ace_mask|1);
 			else
 				return mask;
@@ -310,7 +309,7 @@ namespace TORDERIA.Eval
 			{
 				case 2: // 1 1 1 4 : quads
 					ss = c & d & h & sp;
-					return Value( kHandTypes.kFullHouse ) | hiBotRank[ (ss ^s)] | with( ss );
+					return Value( kHandTypes.kFullHouse ) | hiBotRank[ (ss ^s)] | ss;
 				case 3:
 					if ( nbrOfRanks[ ss = (c ^ d ^ h ^ sp) ] == 3 ) // 1 1 1 1 1 1 1
 					{
@@ -323,10 +322,10 @@ namespace TORDERIA.Eval
 							ss = h & sp;
 						}
 						// 1 1 1 1 1 1 1 -> AAABBCD : fullhouse
-						return hiTopRank[ss] | hiBotRank[ss ^ hiRankMask[ss]] | with(s^ss);
+						return hiTopRank[ss] | hiBotRank[ss ^ hiRankMask[ss]] | (s^ss);
 					}
 					// 1 1 2
-					if ( B( ace = c & d & h & sp ) ) 
+					if ( NonZero( ace = c & d & h & sp ) ) 
 					{	
 						ace = s^ss;
 						// 1 2 4
@@ -347,14 +346,14 @@ namespace TORDERIA.Eval
 						return Value( kHandTypes.kPair ) | hiBotRank[s ^ c] | c;
 					} 
 					else // 2 1 1 3    
-						if ( B( ace = c & d & h & sp ) )
+						if ( NonZero( ace = c & d & h & sp ) )
 						// 2 2 1 2 = 1 2 2 2 = 131132
 						return Value ( kHandTypes.kPair ) | hiBotRank[ace] | ss;
 					else
 					{
 						ss ^= s;
 						// 2 2 1 1 2
-						if ( ! B( ace = c & d & ~ss ) )
+						if ( ! NonZero( ace = c & d & ~ss ) )
 							// 2 1 2 1 2
 							ace = h & sp & ~ss;
 
@@ -382,25 +381,25 @@ namespace TORDERIA.Eval
 			int s, ss, j;
 			int c = hand[0], d = hand[1], h = hand[2], sp = hand[3];
  
-			ss = (int) 0;
-			j = (int) 0;
+			ss = 0;
+			j = 0;
  
 			switch( nbrOfRanks[ s = (c | d | h | sp) ] )
 			{
 				case 2: // 1 1 1 4 : quads
-					if( B( nbrOfRanks[ss = (c ^d ^ h ^sp) ] ) )
+					if( NonZero( nbrOfRanks[ss = (c ^d ^ h ^sp) ] ) )
 						// 1 1 2 2
 						return Value( kHandTypes.kFullHouse ) | 
-							hiBotRank[ss] | with( ss ^ hiRankMask[ss] );
+							hiBotRank[ss] | ( ss ^ hiRankMask[ss] );
 					else
 					{
 						ss = c & d & h & sp;
-						return Value(kHandTypes.kFourOfAKind) | hiBotRank[ss] | with( ss ^ s );
+						return Value(kHandTypes.kFourOfAKind) | hiBotRank[ss] | ( ss ^ s );
 					}									
 				case 3:
 					// Zero XOR means three pairs: the top two form the two pair, the third the
 					// kicker.
-					if ( ! B( ss = (c ^ d ^ h ^ sp) ) )
+					if ( ! NonZero( ss = (c ^ d ^ h ^ sp) ) )
 					{
 						j = hiRankMask[s];
 						s ^= j;
@@ -410,20 +409,20 @@ namespace TORDERIA.Eval
 					else
 					{
 						//2 1 1 2 1
-						if ( B( ss = c & d & h & sp ) )													
+						if ( NonZero( ss = c & d & h & sp ) )													
 						{
 							// 2 1 1 3
-							return Value( kHandTypes.kFourOfAKind ) | hiBotRank[ss] | with( hiRankMask[ss ^ s] );
+							return Value( kHandTypes.kFourOfAKind ) | hiBotRank[ss] | hiRankMask[ss ^ s];
 						}
 						else			
 						{
-							if( ! B( ss = c & d & h ) )
-								if( ! B( ss = c & d & sp ) )
-									if ( ! B( ss = c & h & sp ) )
+							if( ! NonZero( ss = c & d & h ) )
+								if( ! NonZero( ss = c & d & sp ) )
+									if ( ! NonZero( ss = c & h & sp ) )
 										// 1 2 3 => XXXAB : fullhouse
 										ss = d & h & sp;
 							j = c ^ d ^ h ^ sp;
-							return Value( kHandTypes.kFullHouse ) | hiBotRank[ss] | with( j ^ s );
+							return Value( kHandTypes.kFullHouse ) | hiBotRank[ss] | ( j ^ s );
 						}
 					}
 				case 4:
@@ -434,11 +433,11 @@ namespace TORDERIA.Eval
 						ss = j ^ s;
 						return hiTopRank[ss] | hiBotRank[hiRankMask[ss] ^ ss] | hiRankMask[j];
 					}
-					if ( ! B( ss = c & d ) )
+					if ( ! NonZero( ss = c & d ) )
 					{
 						ss = h & sp;
 					}
-					return Value( kHandTypes.kThreeOfAKind ) | hiBotRank[ss] | with( hi2RanksMask[ss ^ s] );
+					return Value( kHandTypes.kThreeOfAKind ) | hiBotRank[ss] | hi2RanksMask[ss ^ s];
 				case 5:
 					if ( -1 != ( ss = mStraightAndOrFlush( ref ss, ref j, ref sp, s, 6, c, d, h ) ) )
 						return ss;
@@ -465,28 +464,28 @@ namespace TORDERIA.Eval
 			switch( nbrOfRanks[ s = (c | d | h | sp) ] )
 			{
 				case 2: // 1 1 1 2
-					if ( B( ss = c & d & h & sp ) )
+					if ( NonZero( ss = c & d & h & sp ) )
 						// 2 2
-						return Value( kHandTypes.kFourOfAKind ) | hiBotRank[ss] | with( ss ^ s );
+						return Value( kHandTypes.kFourOfAKind ) | hiBotRank[ss] | ( ss ^ s );
 					else // 2 1 2
 					{
 						ss = c ^ d ^ h ^ sp;
-						return Value( kHandTypes.kFullHouse ) | hiBotRank[ss] | with( ss ^ s );
+						return Value( kHandTypes.kFullHouse ) | hiBotRank[ss] | ( ss ^ s );
 					}
 				case 3:
 					if ( (ss = c ^ d ^ h ^ sp) == s )  // 1 1 1 1 1
 					{
 						if ( 0 != ( ss = c & d ) )                      
-							return Value( kHandTypes.kThreeOfAKind ) | hiBotRank[ss] | with( ss ^ s );
+							return Value( kHandTypes.kThreeOfAKind ) | hiBotRank[ss] | ( ss ^ s );
 						else
-							if ( B( ss = c & h ) )
+							if ( NonZero( ss = c & h ) )
 							// 3 1 1
-							return Value( kHandTypes.kThreeOfAKind ) | hiBotRank[ss] | with( ss ^ s );
+							return Value( kHandTypes.kThreeOfAKind ) | hiBotRank[ss] | ( ss ^ s );
 					else
 					{	
 						ss = d & h;
 						// 3
-						return Value( kHandTypes.kThreeOfAKind ) | hiBotRank[ss] | with( ss ^ s ); 
+						return Value( kHandTypes.kThreeOfAKind ) | hiBotRank[ss] | ( ss ^ s ); 
 					}
 					}
 					else
@@ -495,30 +494,30 @@ namespace TORDERIA.Eval
 						// 1 2 1    
 						// 1 1 2
 						return hiTopRank[sp] | 
-							hiBotRank[ sp ^ hiRankMask[sp] ] | with( ss ); 
+							hiBotRank[ sp ^ hiRankMask[sp] ] | ss; 
 					}
 				case 4: // 2 1 1 1     
 					ss = c ^ d ^ h ^ sp;
-					return Value( kHandTypes.kPair ) | hiBotRank[s ^ ss] | with( ss );
+					return Value( kHandTypes.kPair ) | hiBotRank[s ^ ss] | ss;
 				case 5:
-					if ( ! B( ss = straightValue[ s ] ) )
+					if ( ! NonZero( ss = straightValue[ s ] ) )
 						ss = s;
 
 					// The first non-empty suit among clubs, diamonds and hearts that lacks a rank
 					// rules out a flush; if all three are empty, every card is a spade.
-					if ( B( c ) )
+					if ( NonZero( c ) )
 					{
 						if ( c != s )
 							return ss;
 					} 
 					else
-						if ( B( d ) )
+						if ( NonZero( d ) )
 					{
 						if ( d != s )
 							return ss;
 					} 
 					else
-						if ( B( h ) )
+						if ( NonZero( h ) )
 					{
 						if ( h != s )
 							return ss;
@@ -553,28 +552,28 @@ namespace TORDERIA.Eval
 			switch( nbrOfRanks[ s = (c | d | h | sp) ] )
 			{
 				case 2: // 1 1 1 2
-					if ( B( ss= c & d & h & sp ) )
+					if ( NonZero( ss= c & d & h & sp ) )
 						// 2 2
-						return Value( kHandTypes.kFourOfAKind ) | hiBotRank[ss] | with( ss ^ s );
+						return Value( kHandTypes.kFourOfAKind ) | hiBotRank[ss] | ( ss ^ s );
 					else // 2 1 2
 					{
 						ss = c ^ d ^ h ^ sp;
-						return Value( kHandTypes.kFullHouse ) | hiBotRank[ss] | with( ss ^ s );
+						return Value( kHandTypes.kFullHouse ) | hiBotRank[ss] | ( ss ^ s );
 					}
 				case 3:
 					if ( (ss = c ^ d ^ h ^ sp) == s )  // 1 1 1 1 1
 					{
 						if ( 0 != ( ss = c & d ) )                      
-							return Value( kHandTypes.kThreeOfAKind ) | hiBotRank[ss] | with( ss ^ s );
+							return Value( kHandTypes.kThreeOfAKind ) | hiBotRank[ss] | ( ss ^ s );
 						else
-							if ( B( ss = c & h ) )
+							if ( NonZero( ss = c & h ) )
 							// 3 1 1
-							return Value( kHandTypes.kThreeOfAKind ) | hiBotRank[ss] | with( ss ^ s );
+							return Value( kHandTypes.kThreeOfAKind ) | hiBotRank[ss] | ( ss ^ s );
 					else
 					{	
 						ss = d & h;
 						// 3
-						return Value( kHandTypes.kThreeOfAKind ) | hiBotRank[ss] | with( ss ^ s ); 
+						return Value( kHandTypes.kThreeOfAKind ) | hiBotRank[ss] | ( ss ^ s ); 
 					}
 					}
 					else
@@ -583,11 +582,11 @@ namespace TORDERIA.Eval
 						// 1 2 1    
 						// 1 1 2
 						return hiTopRank[sp] | 
-							hiBotRank[ sp ^ hiRankMask[sp] ] | with( ss ); 
+							hiBotRank[ sp ^ hiRankMask[sp] ] | ss; 
 					}
 				case 4: // 2 1 1 1     
 					ss = c ^ d ^ h ^ sp;
-					return Value( kHandTypes.kPair ) | hiBotRank[s ^ ss] | with( ss );
+					return Value( kHandTypes.kPair ) | hiBotRank[s ^ ss] | ss;
 				case 5:
 					return s;
 				default:
@@ -656,7 +655,7 @@ namespace TORDERIA.Eval
 			for ( int i2 = k_ace_mask; 2 <= i2; i2 >>= 1 )
 			{
 				int mask = ts | i | i2;
-				if ( ! B( straightValue[ mask ] ) )
+				if ( ! NonZero( straightValue[ mask ] ) )
 				{
 					// Low bits 0x1f sit below the six-high straight's 0x3e, so the wheel ranks
 					// lowest.
@@ -716,7 +715,7 @@ namespace TORDERIA.Eval
 				// the highest rank.
 				for ( int r = kAce; 1 <= r; r--, m <<= 1 )
 				{
-					if ( B( m & k_ace_mask) )
+					if ( NonZero( m & k_ace_mask) )
 						switch ( ++nbrOfCards )
 						{
 							case 1:
@@ -746,14 +745,14 @@ namespace TORDERIA.Eval
 
 				nbrOfCards = 0;
 				m = i;
-				if ( B( i & k_ace_mask ) ) // ace - set nextmost ace 
+				if ( NonZero( i & k_ace_mask ) ) // ace - set nextmost ace 
 					// otherwise a kAce will give better lowvalues
 					m = (i ^ k_ace_mask)|1;    
 					
 				int lo = 0;
 				for ( int l = 1; l < 14; l++ )
 				{
-					if ( B( m & 0x00000001) )
+					if ( NonZero( m & 0x00000001) )
 					{
 						lo |= 1 << (l - 1);
 
